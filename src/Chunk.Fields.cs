@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public partial class Chunk
+{
+    Mesh mesh;
+    MeshCollider col;
+    int faceCount;
+}
