@@ -112,7 +112,7 @@ public partial class PerlinNoise : MonoBehaviour
                         {
                             if (terrain[modi, modj] > terrain[modi + 1, modj])
                             {
-                                meshGeneration.createMesh(modi * sizemultiplier + 1, terrain[modi, modj], modj * sizemultiplier, 0, terrain[modi + 1, modj] - terrain[modi, modj], sizemultiplier, true);
+                                meshGeneration.createMesh((modi + 1) * sizemultiplier, terrain[modi, modj], modj * sizemultiplier, 0, terrain[modi + 1, modj] - terrain[modi, modj], sizemultiplier, true);
                             }
 
                         }
@@ -120,7 +120,7 @@ public partial class PerlinNoise : MonoBehaviour
                         {
                             if (terrain[modi, modj] > terrain[modi, modj + 1])
                             {
-                                meshGeneration.createMesh(modi * sizemultiplier, terrain[modi, modj], modj * sizemultiplier + 1, sizemultiplier, terrain[modi, modj + 1] - terrain[modi, modj], 0, false);
+                                meshGeneration.createMesh(modi * sizemultiplier, terrain[modi, modj], (modj + 1) * sizemultiplier, sizemultiplier, terrain[modi, modj + 1] - terrain[modi, modj], 0, false);
                             }
 
                         }

@@ -47,6 +47,14 @@ public class QuadTerrainTests
     }
 
     [Fact]
+    public void WallsStandAtTheCellEdgesWhenScaled()
+    {
+        perlin.sizemultiplier = 2;
+        Host.Start();
+        Assert.DoesNotContain(ChunkVertices(), v => v.x % 2 != 0 || v.z % 2 != 0);
+    }
+
+    [Fact]
     public void CreateMeshPicksThePlaneByTheZeroLengthTheLayerByHeightAndTheFrontFace()
     {
         MeshGeneration generation = quad.GetComponent<MeshGeneration>();
