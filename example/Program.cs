@@ -45,15 +45,15 @@ terrain.terrainData.heightmapResolution = heightScript.dimensions;
 Host.Start();
 
 Mesh[] chunks = Object.FindObjectsOfType<MeshGeneration>().Where(m => m != prefabGeneration).Select(m => m.GetComponent<MeshFilter>().mesh).ToArray();
-float[] heights = chunks.SelectMany(m => m.vertices).Select(v => v.y).ToArray();
-System.Console.WriteLine($"quad terrain: {chunks.Length} chunks, top faces from {heights.Min()} to {heights.Max()}");
+float[] tops = chunks.SelectMany(m => m.vertices).Select(v => v.y).ToArray();
+System.Console.WriteLine($"quad terrain: {chunks.Length} chunks, top faces from {tops.Min()} to {tops.Max()}");
 int[] layers = Enumerable.Range(0, 3).Select(k => chunks.Sum(m => m.GetTriangles(k).Length / 3)).ToArray();
 System.Console.WriteLine($"triangles: grass {layers[0]}, stone {layers[1]}, sand {layers[2]}");
 Transform waterCopy = GameObject.Find("Water(Clone)").transform;
 System.Console.WriteLine($"water at {waterCopy.position}, scale {waterCopy.localScale}");
 
 int resolution = terrain.terrainData.heightmapResolution;
-heights = terrain.terrainData.GetHeights(0, 0, resolution, resolution).Cast<float>().ToArray();
+float[] heights = terrain.terrainData.GetHeights(0, 0, resolution, resolution).Cast<float>().ToArray();
 System.Console.WriteLine($"heightmap terrain: resolution {resolution}, heights from {heights.Min()} to {heights.Max()}");
 
 Mesh chunkMesh = chunk.GetComponent<MeshFilter>().mesh;

@@ -53,19 +53,21 @@ namespace UnityEngine
         // Calls Start on every object the scene has so far.
         public static void Start()
         {
-            foreach (GameObject g in GameObject.all.ToArray())
-            {
-                g.SendMessage("Start");
-            }
+            SendToAll("Start");
         }
 
         // Sets one frame's input, then calls Update on every object.
         public static void Frame(IEnumerable<KeyCode> keys, float mouseX, float mouseY)
         {
             Input.SetFrame(keys, mouseX, mouseY);
+            SendToAll("Update");
+        }
+
+        static void SendToAll(string methodName)
+        {
             foreach (GameObject g in GameObject.all.ToArray())
             {
-                g.SendMessage("Update");
+                g.SendMessage(methodName);
             }
         }
     }
