@@ -21,8 +21,8 @@ public partial class PerlinNoise : MonoBehaviour
         terrain = new float[lengthofside, widthofside];
 
         //changed the water prefab's scale to manage the size of the singular water plane
-        water.transform.localScale = new Vector3(lengthofside/5, 1f, widthofside/5);
-        Instantiate(water, new Vector3(centerx,-0.1f,centery) , Quaternion.identity);
+        water.transform.localScale = new Vector3(lengthofside * sizemultiplier/5, 1f, widthofside * sizemultiplier/5);
+        Instantiate(water, new Vector3(centerx * sizemultiplier,-0.1f,centery * sizemultiplier) , Quaternion.identity);
 
         //nested for loop that cycles for every x and z value starting from {0,0} until the end of the terrain
         for (int i = 0; i < lengthofside; i++)

@@ -52,6 +52,8 @@ public class QuadTerrainTests
         perlin.sizemultiplier = 2;
         Host.Start();
         Assert.DoesNotContain(ChunkVertices(), v => v.x % 2 != 0 || v.z % 2 != 0);
+        Transform water = GameObject.Find("Water(Clone)").transform;
+        Assert.Equal((64f, 25f), (water.position.x, water.localScale.z));
     }
 
     [Fact]
