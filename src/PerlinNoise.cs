@@ -43,7 +43,7 @@ public partial class PerlinNoise : MonoBehaviour
                 float distancefromcenter = Mathf.Sqrt((distancex * distancex) + (distancey * distancey));
 
                 //normalise the distance from center be dividing by the square root of squared center values to get the distance from centre to corner
-                distancefromcenter /= (Mathf.Sqrt((centerx * centerx) + (centery * centery)) / (Mathf.Sqrt((centerx * centerx) + (centery * centery)) / 2)); ;
+                distancefromcenter /= (Mathf.Sqrt((centerx * centerx) + (centery * centery)) / (Mathf.Sqrt((centerx * centerx) + (centery * centery)) / 2));
 
                 //terrain generation height algorithm
                 //applies the multiplier to increase the variability of terrain height
