@@ -2,7 +2,7 @@ using UnityEngine;
 
 public partial class PerlinNoise : MonoBehaviour
 {
-    //floating multiplier to be applied to the mesh x lengths and x positions
+    //whole-number multiplier to be applied to the mesh x and z lengths and positions
     public int sizemultiplier = 1;
 
     void Start()
